@@ -114,8 +114,8 @@ namespace Android.Runtime {
 					types.Add (JavaType (register.Signature, ref i));
 				i++;
 				string returns = JavaType (register.Signature, ref i);
-				string parameters = string.Join (", ", types.Select ((type, n) => $"{type} p{n}"));
-				string call = $"mono.android.Runtime.dispatch (this, {number}, new Object[] {{ {string.Join (", ", types.Select ((type, n) => "p" + n))} }})";
+				string parameters = string.Join (", ", types.Select ((t, n) => $"{t} p{n}"));
+				string call = $"mono.android.Runtime.dispatch (this, {number}, new Object[] {{ {string.Join (", ", types.Select ((t, n) => "p" + n))} }})";
 				source.Append ($"\tpublic {returns} {register.Name} ({parameters}) {{\n\t\t")
 					.Append (returns == "void" ? call : $"return ({returns}) {call}").Append (";\n\t}\n");
 			}
