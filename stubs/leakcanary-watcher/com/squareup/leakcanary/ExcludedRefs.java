@@ -55,7 +55,7 @@ public final class ExcludedRefs implements Serializable {
 		final Map<String, Map<String, ParamsBuilder>> staticFieldNameByClassName = new LinkedHashMap<> ();
 		final Map<String, ParamsBuilder> threadNames = new LinkedHashMap<> ();
 		final Map<String, ParamsBuilder> classNames = new LinkedHashMap<> ();
-		ParamsBuilder lastParams;
+		ParamsBuilder currentEntry;
 
 		public BuilderWithParams ()
 		{
@@ -64,47 +64,47 @@ public final class ExcludedRefs implements Serializable {
 		public BuilderWithParams instanceField (String className, String fieldName)
 		{
 			return start (fieldNameByClassName.computeIfAbsent (className, k -> new LinkedHashMap<> ()), fieldName,
-					"field " + className + "#" + fieldName);
+					className + "." + fieldName + " on each instance");
 		}
 
 		public BuilderWithParams staticField (String className, String fieldName)
 		{
 			return start (staticFieldNameByClassName.computeIfAbsent (className, k -> new LinkedHashMap<> ()), fieldName,
-					"static field " + className + "#" + fieldName);
+					className + "." + fieldName + " (static)");
 		}
 
 		public BuilderWithParams thread (String threadName)
 		{
-			return start (threadNames, threadName, "any threads named " + threadName);
+			return start (threadNames, threadName, "threads with the name " + threadName);
 		}
 
 		public BuilderWithParams clazz (String className)
 		{
-			return start (classNames, className, "any subclass of " + className);
+			return start (classNames, className, "instances of " + className + " and of its subclasses");
 		}
 
 		BuilderWithParams start (Map<String, ParamsBuilder> map, String key, String matching)
 		{
-			lastParams = new ParamsBuilder (matching);
-			map.put (key, lastParams);
+			currentEntry = new ParamsBuilder (matching);
+			map.put (key, currentEntry);
 			return this;
 		}
 
 		public BuilderWithParams named (String name)
 		{
-			lastParams.name = name;
+			currentEntry.name = name;
 			return this;
 		}
 
 		public BuilderWithParams reason (String reason)
 		{
-			lastParams.reason = reason;
+			currentEntry.reason = reason;
 			return this;
 		}
 
 		public BuilderWithParams alwaysExclude ()
 		{
-			lastParams.alwaysExclude = true;
+			currentEntry.alwaysExclude = true;
 			return this;
 		}
 

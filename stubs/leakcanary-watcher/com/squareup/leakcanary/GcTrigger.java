@@ -6,7 +6,7 @@ public interface GcTrigger {
 	GcTrigger DEFAULT = new GcTrigger () {
 		@Override public void runGc () {
 			Runtime.getRuntime ().gc ();
-			// Cleared references reach their queue on the reference handler thread.
+			// Wait a moment so that the JVM can enqueue the weak references it has just cleared.
 			try {
 				Thread.sleep (100);
 			} catch (InterruptedException e) {

@@ -21,7 +21,7 @@ public final class RefWatcher {
 	private final HeapDumper heapDumper;
 	private final HeapDump.Listener heapDumpListener;
 	private final ExcludedRefs excludedRefs;
-	private final Set<String> retainedKeys = new CopyOnWriteArraySet<> ();
+	private final Set<String> pendingKeys = new CopyOnWriteArraySet<> ();
 	private final ReferenceQueue<Object> queue = new ReferenceQueue<> ();
 
 	RefWatcher (WatchExecutor watchExecutor, DebuggerControl debuggerControl, GcTrigger gcTrigger,
@@ -48,49 +48,49 @@ public final class RefWatcher {
 			throw new NullPointerException ("watchedReference");
 		if (referenceName == null)
 			throw new NullPointerException ("referenceName");
-		long watchStartNanoTime = System.nanoTime ();
+		long watchedAt = System.nanoTime ();
 		String key = UUID.randomUUID ().toString ();
-		retainedKeys.add (key);
-		KeyedWeakReference reference = new KeyedWeakReference (watchedReference, key, referenceName, queue);
-		watchExecutor.execute (() -> ensureGone (reference, watchStartNanoTime));
+		pendingKeys.add (key);
+		TrackedReference reference = new TrackedReference (watchedReference, key, referenceName, queue);
+		watchExecutor.execute (() -> checkReleased (reference, watchedAt));
 	}
 
-	Retryable.Result ensureGone (KeyedWeakReference reference, long watchStartNanoTime)
+	Retryable.Result checkReleased (TrackedReference reference, long watchedAt)
 	{
-		long gcStartNanoTime = System.nanoTime ();
-		long watchDurationMs = NANOSECONDS.toMillis (gcStartNanoTime - watchStartNanoTime);
-		removeWeaklyReachableReferences ();
+		long checkedAt = System.nanoTime ();
+		long watchDurationMs = NANOSECONDS.toMillis (checkedAt - watchedAt);
+		dropQueuedKeys ();
 		if (debuggerControl.isDebuggerAttached ())
 			return Retryable.Result.RETRY;
-		if (!retainedKeys.contains (reference.key))
+		if (!pendingKeys.contains (reference.key))
 			return Retryable.Result.DONE;
 		gcTrigger.runGc ();
-		removeWeaklyReachableReferences ();
-		if (retainedKeys.contains (reference.key)) {
-			long startDumpHeap = System.nanoTime ();
-			long gcDurationMs = NANOSECONDS.toMillis (startDumpHeap - gcStartNanoTime);
+		dropQueuedKeys ();
+		if (pendingKeys.contains (reference.key)) {
+			long dumpStartedAt = System.nanoTime ();
+			long gcDurationMs = NANOSECONDS.toMillis (dumpStartedAt - checkedAt);
 			File heapDumpFile = heapDumper.dumpHeap ();
 			if (heapDumpFile == HeapDumper.RETRY_LATER)
 				return Retryable.Result.RETRY;
-			long heapDumpDurationMs = NANOSECONDS.toMillis (System.nanoTime () - startDumpHeap);
+			long heapDumpDurationMs = NANOSECONDS.toMillis (System.nanoTime () - dumpStartedAt);
 			heapDumpListener.analyze (new HeapDump (heapDumpFile, reference.key, reference.name, excludedRefs,
 					watchDurationMs, gcDurationMs, heapDumpDurationMs));
 		}
 		return Retryable.Result.DONE;
 	}
 
-	private void removeWeaklyReachableReferences ()
+	private void dropQueuedKeys ()
 	{
 		Reference<?> ref;
 		while ((ref = queue.poll ()) != null)
-			retainedKeys.remove (((KeyedWeakReference) ref).key);
+			pendingKeys.remove (((TrackedReference) ref).key);
 	}
 
-	static final class KeyedWeakReference extends WeakReference<Object> {
+	static final class TrackedReference extends WeakReference<Object> {
 		final String key;
 		final String name;
 
-		KeyedWeakReference (Object referent, String key, String name, ReferenceQueue<Object> queue)
+		TrackedReference (Object referent, String key, String name, ReferenceQueue<Object> queue)
 		{
 			super (referent, queue);
 			this.key = key;
