@@ -121,6 +121,8 @@ namespace Android.Runtime {
 			}
 			source.Append ("}\n");
 
+			// helper_class is set when the JVM starts: start it here if nothing has used JNI yet.
+			_ = JNIEnv.Handle;
 			IntPtr define = JNIEnv.GetStaticMethodID (helper_class, "define", "(Ljava/lang/String;Ljava/lang/String;)Ljava/lang/Class;");
 			IntPtr native_name = JNIEnv.NewString (name), native_source = JNIEnv.NewString (source.ToString ());
 			try {
