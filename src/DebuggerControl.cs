@@ -12,7 +12,7 @@ namespace Square.LeakCanary {
 		static IntPtr class_ref = JNIEnv.FindClass ("com/squareup/leakcanary/DebuggerControl");
 
 		/// <summary>
-		/// Internal constructor: only the runtime creates this type.
+		/// Internal constructor: the class only carries the NONE constant and is never created.
 		/// </summary>
 		internal DebuggerControl () {}
 
